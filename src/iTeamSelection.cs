@@ -137,11 +137,11 @@ public class iTeamSelection : MonoBehaviour {
 			break;
 		
 		case 18:
-			tempString = "SouthAfrica";
+			tempString = "South Africa";
 			break;
 			
 		case 19:
-			tempString = "SouthKorea";
+			tempString = "South Korea";
 			break;
 			
 		case 20:
@@ -153,11 +153,11 @@ public class iTeamSelection : MonoBehaviour {
 			break;
 			
 		case 22:
-			tempString = "UnitedStates";
+			tempString = "United States";
 			break;
 			
 		case 23:
-			tempString = "UnitedStates";
+			tempString = "Uruguay";
 			break;
 			
 		case 24:
