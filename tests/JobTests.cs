@@ -286,6 +286,9 @@ public class JobTests
 		Assert.Equal(y, Play.Ball.position.y);
 		foreach (var shown in new[] { "Pause", "PauseQuit", "PauseQuitText", "PauseBack", "PauseBackText", "PauseSound" })
 			Assert.True(Play.Find(shown).renderer.enabled);
+		Assert.True(play.Tap("PauseSound"));
+		play.Wait(0.1f);
+		Assert.True(Play.Music.audioOff);
 		Assert.True(play.Tap("PauseBack"));
 		play.Wait(0.22f);
 		Assert.False(Play.Find("Pause").renderer.enabled);
@@ -293,6 +296,11 @@ public class JobTests
 		Assert.Equal(GameManager.State.BallUp, Play.Manager.gameState);
 		var rise = Play.Find("Ball").rigidbody2D.velocity.y;
 		Assert.InRange(rise, 10, 11.8f);
+		play.FallTo(0.5f);
+		play.lines.Clear();
+		Assert.True(play.Kick());
+		Assert.Equal("1", Play.Text("Kicks").text);
+		Assert.Empty(play.lines);
 
 		play.Tap("Menu");
 		play.Wait(0.14f);
