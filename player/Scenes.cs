@@ -175,9 +175,10 @@ public static class Scenes
 		string[] parts = { "Head", "Shoulder", "Knee", "Foot" };
 		float[] heights = { 6.5f, 4.3f, 2.6f, 2 };
 		for (int i = 0; i < 4; i++)
+		{
 			manager.character[i] = Thing(parts[i], 0, heights[i] - 0.5f, null);
-		foreach (var part in manager.character)
-			part.AddComponent<BoxCollider2D>();
+			manager.character[i].AddComponent<BoxCollider2D>();
+		}
 
 		var ball = Thing("Ball", 0, 2.4f, "ball");
 		ball.AddComponent<BoxCollider2D>().size = new Vector2(0.6f, 0.6f);
