@@ -2,7 +2,7 @@
 // It loads the boot scene, runs frames and carries out lines typed on standard input:
 //   wait SECONDS      runs frames for that long
 //   tap NAME [X Y]    taps the named object, if its collider is on, with the mouse at pixel X Y (default: centre)
-//   show              prints every object shown, one a line, and the music that plays
+//   show              prints every object shown and the camera, one a line, and the music that plays
 // Scene loads, sounds, Debug.Log lines and quit are printed as they happen. The end of input ends the run.
 using System;
 using System.Globalization;
@@ -62,10 +62,22 @@ public class Player
 		foreach (var go in Engine.Objects)
 		{
 			var renderer = go.renderer;
-			if (renderer == null || !renderer.enabled)
+			var camera = go.GetComponent<Camera>();
+			if ((renderer == null || !renderer.enabled) && camera == null)
 				continue;
 			var p = go.transform.position;
 			var line = string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##})", go.name, p.x, p.y);
+			var e = go.transform.rotation.eulerAngles;
+			if (e.x != 0 || e.y != 0 || e.z != 0)
+				line += string.Format(CultureInfo.InvariantCulture, " rotation ({0:0.##}, {1:0.##}, {2:0.##})", e.x, e.y, e.z);
+			var s = go.transform.localScale;
+			if (s.x != 1 || s.y != 1)
+				line += string.Format(CultureInfo.InvariantCulture, " scale ({0:0.##}, {1:0.##})", s.x, s.y);
+			if (camera != null)
+			{
+				output(line + string.Format(CultureInfo.InvariantCulture, " size {0:0.##}", camera.orthographicSize));
+				continue;
+			}
 			var text = go.GetComponent<TextMesh>();
 			var sprite = renderer as SpriteRenderer;
 			if (text != null)
@@ -77,6 +89,16 @@ public class Player
 				float r = Math.Min(1, c.r), g = Math.Min(1, c.g), b = Math.Min(1, c.b);
 				if (r < 1 || g < 1 || b < 1)
 					line += string.Format(CultureInfo.InvariantCulture, " colour {0:0.##} {1:0.##} {2:0.##}", r, g, b);
+			}
+			if (renderer.sortingOrder != 0)
+				line += " order " + renderer.sortingOrder;
+			var animator = go.GetComponent<Animator>();
+			if (animator != null && animator.runtimeAnimatorController != null)
+			{
+				line += " animation " + animator.runtimeAnimatorController.name;
+				foreach (var part in new[] { "idle", "head", "shoulder", "knee", "foot" })
+					if (animator.GetBool(part))
+						line += " " + part;
 			}
 			output(line);
 		}
