@@ -35,7 +35,6 @@ public class ButtonStart : MonoBehaviour {
 				GameObject.Find("Music").GetComponent<Music>().iGameOver = 3;
 			} else
 			{
-				if(!musicOff.GetComponent<Music>().audioOff) {AudioSource.PlayClipAtPoint(BtnClick, Vector3.zero);}
 				StartCoroutine(coroutineBtnPress());
 			}
 			
@@ -46,8 +45,7 @@ public class ButtonStart : MonoBehaviour {
 		 	xmlGO.GetComponent<LoadXmlData>().admob.RequestInterstitial();
 		}
 		
-		// Runs on every path, so the click sounds here as well as on the line above when the scene
-		// loads.
+		// Runs on every path, so every tap clicks once.
 		if(!musicOff.GetComponent<Music>().audioOff) {AudioSource.PlayClipAtPoint(BtnClick, Vector3.zero);}
 		
 	}

@@ -25,9 +25,9 @@ public class ChangeTeam : MonoBehaviour {
 	public void Change(){
 		TeamGO.GetComponent<SpriteRenderer>().sprite = Resources.Load <Sprite>("Team/"+Team[lxml.teamChoice]+"/"+Team[lxml.teamChoice]+"-01");
 		FlagGO.GetComponent<SpriteRenderer>().sprite = Resources.Load <Sprite>("Flags/"+Team[lxml.teamChoice]);
-		// Stores langChoice under the "KickItUpTeam" key, separate from the "KickItUpTeam1" key
+		// Stores teamChoice under the "KickItUpTeam" key, separate from the "KickItUpTeam1" key
 		// that RightTeam writes.
-		PlayerPrefs.SetInt("KickItUpTeam",int.Parse(lxml.langChoice.ToString()));
+		PlayerPrefs.SetInt("KickItUpTeam",int.Parse(lxml.teamChoice.ToString()));
 	}
 	
 	// Update is called once per frame

@@ -15,8 +15,8 @@ public class iShare : MonoBehaviour {
 		
 		lxml = GameObject.Find("international").GetComponent<LoadXmlData>();
 		
-		// Here index 2 uses the ENG font with normal style, unlike the other labels, while its
-		// text still comes from table 2. Values outside 0 to 3 keep the authored font.
+		// Here index 2 uses the RUS font with normal style, unlike the other labels, which draw it
+		// bold. Values outside 0 to 3 keep the authored font.
 		switch( lxml.langChoice ) {
 			
 		case 0:
@@ -32,8 +32,8 @@ public class iShare : MonoBehaviour {
 			break;	
 		case 2:
 			GetComponent<TextMesh>().fontStyle = FontStyle.Normal;
-			GetComponent<MeshRenderer>().material = lxml.ENG.material;
-			GetComponent<TextMesh>().font = lxml.ENG;
+			GetComponent<MeshRenderer>().material = lxml.RUS.material;
+			GetComponent<TextMesh>().font = lxml.RUS;
 			break;	
 			
 			

@@ -67,7 +67,7 @@ public class JobTests
 			Assert.Equal(text, label.text);
 			Assert.Equal(int.Parse(russian[size]), label.fontSize);
 			Assert.Equal(float.Parse(russian[y], System.Globalization.CultureInfo.InvariantCulture), label.transform.position.y);
-			Assert.Equal(name == "ShareText" ? "ENG" : "RUS", label.font.name);
+			Assert.Equal("RUS", label.font.name);
 			Assert.Equal(label.font.material, label.GetComponent<MeshRenderer>().material);
 			Assert.Equal(name == "ShareText" ? FontStyle.Normal : FontStyle.Bold, label.fontStyle);
 		}
@@ -211,6 +211,7 @@ public class JobTests
 		Assert.True(play.Tap("TeamLeft"));
 		play.Wait(0.2f);
 		Assert.Equal(23, play.Saved("KickItUpTeam1"));
+		Assert.Equal(23, PlayerPrefs.GetInt("KickItUpTeam", 0));
 		Assert.Equal("Уругвай", Play.Text("Country").text);
 		Assert.Equal(FontStyle.Bold, Play.Text("Country").fontStyle);
 		Assert.Equal("Uruguay-01", Play.Sprite("Kit"));
