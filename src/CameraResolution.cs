@@ -8,7 +8,7 @@ public class CameraResolution : MonoBehaviour {
 	void Start () {
 		
 		int PIXELS_TO_UNITS = 100;
-		float desiredRatio = TARGET_WIDTH / (float)TARGET_HEIGHT;
+		float desiredRatio = TARGET_WIDTH / TARGET_HEIGHT;
 		float currentRatio = (float)Screen.width / (float)Screen.height;
 		
 		// A screen wider than 640:1136 keeps the full target height of 11.36 units, 5.68 as

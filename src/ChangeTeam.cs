@@ -27,7 +27,7 @@ public class ChangeTeam : MonoBehaviour {
 		FlagGO.GetComponent<SpriteRenderer>().sprite = Resources.Load <Sprite>("Flags/"+Team[lxml.teamChoice]);
 		// Stores teamChoice under the "KickItUpTeam" key, separate from the "KickItUpTeam1" key
 		// that RightTeam writes.
-		PlayerPrefs.SetInt("KickItUpTeam",int.Parse(lxml.teamChoice.ToString()));
+		PlayerPrefs.SetInt("KickItUpTeam",lxml.teamChoice);
 	}
 	
 	// Update is called once per frame

@@ -35,10 +35,10 @@ public class DlgPause : MonoBehaviour {
             // The dialog's own collider comes on with it so it catches touches while shown.
             collider2D.enabled = true;
             BQuit.renderer.enabled = true;
-            TQuit.GetComponent<MeshRenderer>().renderer.enabled = true;
+            TQuit.GetComponent<MeshRenderer>().enabled = true;
             BQuit.collider2D.enabled = true;
             BBack.renderer.enabled = true;
-            TBack.GetComponent<MeshRenderer>().renderer.enabled = true;
+            TBack.GetComponent<MeshRenderer>().enabled = true;
             BBack.collider2D.enabled = true;
             BMusic.renderer.enabled = true;
             BMusic.collider2D.enabled = true;
@@ -48,10 +48,10 @@ public class DlgPause : MonoBehaviour {
             dlgActivate = false;
             collider2D.enabled = false;
             BQuit.renderer.enabled = false;
-            TQuit.GetComponent<MeshRenderer>().renderer.enabled = false;
+            TQuit.GetComponent<MeshRenderer>().enabled = false;
             BQuit.collider2D.enabled = false;
             BBack.renderer.enabled = false;
-            TBack.GetComponent<MeshRenderer>().renderer.enabled = false;
+            TBack.GetComponent<MeshRenderer>().enabled = false;
             BBack.collider2D.enabled = false;
             BMusic.renderer.enabled = false;
             BMusic.collider2D.enabled = false;

@@ -48,15 +48,15 @@ public class iGameOver : MonoBehaviour {
 		
 		// If a key is missing, cont is null: the label becomes blank, Convert.ToInt32 gives 0, and
 		// float.Parse throws.
-		lxml.languages[(int)lxml.langChoice].TryGetValue("Game Over", out cont);
+		lxml.languages[lxml.langChoice].TryGetValue("Game Over", out cont);
 		
 		gameObject.GetComponent<TextMesh>().text = cont;
 		
-		lxml.languages[(int)lxml.langChoice].TryGetValue("Game Over Size", out cont);
+		lxml.languages[lxml.langChoice].TryGetValue("Game Over Size", out cont);
 		
 		gameObject.GetComponent<TextMesh>().fontSize = Convert.ToInt32(cont);
 		
-		lxml.languages[(int)lxml.langChoice].TryGetValue("Game Over X", out cont);
+		lxml.languages[lxml.langChoice].TryGetValue("Game Over X", out cont);
 		
 		// Despite the "X" in the key, the value sets the y position. It is parsed with the
 		// invariant culture, so a decimal point reads the same on every device locale.
