@@ -245,8 +245,7 @@ public class GameManager : MonoBehaviour {
 						mainBall.GetComponent<BallRandomRotate>().angleClock = !mainBall.GetComponent<BallRandomRotate>().angleClock;
 						
 						// Rotate char.
-						int rand = Random.Range(0,2);
-						charRotateLeft = (rand == 0) ? true : false;
+						charRotateLeft = Random.Range(0,2) == 0;
 						
 						// The score and kick count are kept only as TextMesh text and parsed back
 						// each time, so the text must always hold a plain integer.
