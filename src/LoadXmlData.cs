@@ -69,283 +69,283 @@ public class LoadXmlData : MonoBehaviour
 		
 		foreach (XmlNode node in nodeList)
 		{
-			XmlNodeList nodeValue = node.ChildNodes;
+			XmlNodeList childNodes = node.ChildNodes;
 			obj = new Dictionary<string, string>();
 			
-			foreach (XmlNode InLeN in nodeValue)
+			foreach (XmlNode childNode in childNodes)
 			{	
 				// Language text
-				if (InLeN.Name == "name")
+				if (childNode.Name == "name")
 				{
 					// Every name, tutorial, ui and country child needs a name attribute, or Value
 					// is read from null and throws. Names not listed are skipped.
-					switch (InLeN.Attributes["name"].Value)
+					switch (childNode.Attributes["name"].Value)
 					{
 					case "Lang":
 						// Dictionary.Add throws on a repeated key, so each name may appear only
 						// once per language.
-						obj.Add("langText", InLeN.InnerText);
+						obj.Add("langText", childNode.InnerText);
 						break;
 					case "Lang Size":
-						obj.Add("langSize", InLeN.InnerText);
+						obj.Add("langSize", childNode.InnerText);
 						break;
 					case "Lang X":
-						obj.Add("langX", InLeN.InnerText);
+						obj.Add("langX", childNode.InnerText);
 						break;
 						
 					}
 				}
 				
 				// Tutorial text
-				if (InLeN.Name == "tutorial")
+				if (childNode.Name == "tutorial")
 				{
-					switch (InLeN.Attributes["name"].Value)
+					switch (childNode.Attributes["name"].Value)
 					{
 					case "Text":
 						// Tutorial entries are stored under renamed keys, unlike ui and country
 						// entries, which keep the attribute value as their key.
-						obj.Add("tutorialText", InLeN.InnerText);
+						obj.Add("tutorialText", childNode.InnerText);
 						break;
 					case "Text Size":
-						obj.Add("tutorialSize", InLeN.InnerText);
+						obj.Add("tutorialSize", childNode.InnerText);
 						break;
 					case "Text X":
-						obj.Add("tutorialX", InLeN.InnerText);
+						obj.Add("tutorialX", childNode.InnerText);
 						break;
 					}
 				}
 				
 				// Main menu 
-				if (InLeN.Name == "ui")
+				if (childNode.Name == "ui")
 				{
-					switch (InLeN.Attributes["name"].Value)
+					switch (childNode.Attributes["name"].Value)
 					{
 					case "Start":
-						obj.Add("Start", InLeN.InnerText);
+						obj.Add("Start", childNode.InnerText);
 						break;
 					case "Options":
-						obj.Add("Options", InLeN.InnerText);
+						obj.Add("Options", childNode.InnerText);
 						break;
 					case "Best score":
-						obj.Add("Best score", InLeN.InnerText);
+						obj.Add("Best score", childNode.InnerText);
 						break;
 					case "Team selection":
-						obj.Add("Team selection", InLeN.InnerText);
+						obj.Add("Team selection", childNode.InnerText);
 						break;
 					case "Ok":
-						obj.Add("Ok", InLeN.InnerText);
+						obj.Add("Ok", childNode.InnerText);
 						break;
 					case "Back":
-						obj.Add("Back", InLeN.InnerText);
+						obj.Add("Back", childNode.InnerText);
 						break;
 					case "Quit":
-						obj.Add("Quit", InLeN.InnerText);
+						obj.Add("Quit", childNode.InnerText);
 						break;
 					case "Credits":
-						obj.Add("Credits", InLeN.InnerText);
+						obj.Add("Credits", childNode.InnerText);
 						break;
 					case "Language":
-						obj.Add("Language", InLeN.InnerText);
+						obj.Add("Language", childNode.InnerText);
 						break;
 					case "Kick Ups":
-						obj.Add("Kick Ups", InLeN.InnerText);
+						obj.Add("Kick Ups", childNode.InnerText);
 						break;
 					case "Share on Facebook":
-						obj.Add("Share on Facebook", InLeN.InnerText);
+						obj.Add("Share on Facebook", childNode.InnerText);
 						break;
 					case "Score":
-						obj.Add("Score", InLeN.InnerText);
+						obj.Add("Score", childNode.InnerText);
 						break;
 					case "Menu":
-						obj.Add("Menu", InLeN.InnerText);
+						obj.Add("Menu", childNode.InnerText);
 						break;
 						
 					case "Menu Size":
-						obj.Add("Menu Size", InLeN.InnerText);
+						obj.Add("Menu Size", childNode.InnerText);
 						break;
 					case "Menu X":
-						obj.Add("Menu X", InLeN.InnerText);
+						obj.Add("Menu X", childNode.InnerText);
 						break;
 					case "Play Again":
-						obj.Add("Play Again", InLeN.InnerText);
+						obj.Add("Play Again", childNode.InnerText);
 						break;
 					case "Game Over":
-						obj.Add("Game Over", InLeN.InnerText);
+						obj.Add("Game Over", childNode.InnerText);
 						break;
 						
 					case "Start Size":
-						obj.Add("Start Size", InLeN.InnerText);
+						obj.Add("Start Size", childNode.InnerText);
 						break;
 					case "Options Size":
-						obj.Add("Options Size", InLeN.InnerText);
+						obj.Add("Options Size", childNode.InnerText);
 						break;
 					case "Best score Size":
-						obj.Add("Best score Size", InLeN.InnerText);
+						obj.Add("Best score Size", childNode.InnerText);
 						break;
 					case "Team selection Size":
-						obj.Add("Team selection Size", InLeN.InnerText);
+						obj.Add("Team selection Size", childNode.InnerText);
 						break;
 					case "Ok Size":
-						obj.Add("Ok Size", InLeN.InnerText);
+						obj.Add("Ok Size", childNode.InnerText);
 						break;
 					case "Back Size":
-						obj.Add("Back Size", InLeN.InnerText);
+						obj.Add("Back Size", childNode.InnerText);
 						break;
 					case "Quit Size":
-						obj.Add("Quit Size", InLeN.InnerText);
+						obj.Add("Quit Size", childNode.InnerText);
 						break;
 					case "Credits Size":
-						obj.Add("Credits Size", InLeN.InnerText);
+						obj.Add("Credits Size", childNode.InnerText);
 						break;
 					case "Language Size":
-						obj.Add("Language Size", InLeN.InnerText);
+						obj.Add("Language Size", childNode.InnerText);
 						break;
 					case "Kick Ups Size":
-						obj.Add("Kick Ups Size", InLeN.InnerText);
+						obj.Add("Kick Ups Size", childNode.InnerText);
 						break;
 					case "Share on Facebook Size":
-						obj.Add("Share on Facebook Size", InLeN.InnerText);
+						obj.Add("Share on Facebook Size", childNode.InnerText);
 						break;
 					case "Score Size":
-						obj.Add("Score Size", InLeN.InnerText);
+						obj.Add("Score Size", childNode.InnerText);
 						break;
 					case "Play Again Size":
-						obj.Add("Play Again Size", InLeN.InnerText);
+						obj.Add("Play Again Size", childNode.InnerText);
 						break;
 					case "Game Over Size":
-						obj.Add("Game Over Size", InLeN.InnerText);
+						obj.Add("Game Over Size", childNode.InnerText);
 						break;
 
 					case "Start X":
-						obj.Add("Start X", InLeN.InnerText);
+						obj.Add("Start X", childNode.InnerText);
 						break;
 					case "Options X":
-						obj.Add("Options X", InLeN.InnerText);
+						obj.Add("Options X", childNode.InnerText);
 						break;
 					case "Best score X":
-						obj.Add("Best score X", InLeN.InnerText);
+						obj.Add("Best score X", childNode.InnerText);
 						break;
 					case "Team selection X":
-						obj.Add("Team selection X", InLeN.InnerText);
+						obj.Add("Team selection X", childNode.InnerText);
 						break;
 					case "Ok X":
-						obj.Add("Ok X", InLeN.InnerText);
+						obj.Add("Ok X", childNode.InnerText);
 						break;
 					case "Back X":
-						obj.Add("Back X", InLeN.InnerText);
+						obj.Add("Back X", childNode.InnerText);
 						break;
 					case "Quit X":
-						obj.Add("Quit X", InLeN.InnerText);
+						obj.Add("Quit X", childNode.InnerText);
 						break;
 					case "Credits X":
-						obj.Add("Credits X", InLeN.InnerText);
+						obj.Add("Credits X", childNode.InnerText);
 						break;
 					case "Language X":
-						obj.Add("Language X", InLeN.InnerText);
+						obj.Add("Language X", childNode.InnerText);
 						break;
 					case "Kick Ups X":
-						obj.Add("Kick Ups X", InLeN.InnerText);
+						obj.Add("Kick Ups X", childNode.InnerText);
 						break;
 					case "Share on Facebook X":
-						obj.Add("Share on Facebook X", InLeN.InnerText);
+						obj.Add("Share on Facebook X", childNode.InnerText);
 						break;
 					case "Score X":
-						obj.Add("Score X", InLeN.InnerText);
+						obj.Add("Score X", childNode.InnerText);
 						break;
 					case "Play Again X":
-						obj.Add("Play Again X", InLeN.InnerText);
+						obj.Add("Play Again X", childNode.InnerText);
 						break;
 					case "Game Over X":
-						obj.Add("Game Over X", InLeN.InnerText);
+						obj.Add("Game Over X", childNode.InnerText);
 						break;
 
 					}
 				}
 
 				// Team selection
-				if (InLeN.Name == "country")
+				if (childNode.Name == "country")
 				{
 					// These keys are the teamS strings used by LeftTeam; both lists must change
 					// together.
-					switch (InLeN.Attributes["name"].Value)
+					switch (childNode.Attributes["name"].Value)
 					{
 					case "Argentina":
-						obj.Add("Argentina", InLeN.InnerText);
+						obj.Add("Argentina", childNode.InnerText);
 						break;
 					case "Australia":
-						obj.Add("Australia", InLeN.InnerText);
+						obj.Add("Australia", childNode.InnerText);
 						break;
 					case "Brazil":
-						obj.Add("Brazil", InLeN.InnerText);
+						obj.Add("Brazil", childNode.InnerText);
 						break;
 					case "Cameroon":
-						obj.Add("Cameroon", InLeN.InnerText);
+						obj.Add("Cameroon", childNode.InnerText);
 						break;
 					case "Chile":
-						obj.Add("Chile", InLeN.InnerText);
+						obj.Add("Chile", childNode.InnerText);
 						break;
 					case "China":
-						obj.Add("China", InLeN.InnerText);
+						obj.Add("China", childNode.InnerText);
 						break;
 					case "Colombia":
-						obj.Add("Colombia", InLeN.InnerText);
+						obj.Add("Colombia", childNode.InnerText);
 						break;
 					case "England":
-						obj.Add("England", InLeN.InnerText);
+						obj.Add("England", childNode.InnerText);
 						break;
 					case "France":
-						obj.Add("France", InLeN.InnerText);
+						obj.Add("France", childNode.InnerText);
 						break;
 					case "Germany":
-						obj.Add("Germany", InLeN.InnerText);
+						obj.Add("Germany", childNode.InnerText);
 						break;
 					case "Ghana":
-						obj.Add("Ghana", InLeN.InnerText);
+						obj.Add("Ghana", childNode.InnerText);
 						break;
 					case "Italy":
-						obj.Add("Italy", InLeN.InnerText);
+						obj.Add("Italy", childNode.InnerText);
 						break;
 					case "Japan":
-						obj.Add("Japan", InLeN.InnerText);
+						obj.Add("Japan", childNode.InnerText);
 						break;
 					case "Mexico":
-						obj.Add("Mexico", InLeN.InnerText);
+						obj.Add("Mexico", childNode.InnerText);
 						break;
 					case "Netherlands":
-						obj.Add("Netherlands", InLeN.InnerText);
+						obj.Add("Netherlands", childNode.InnerText);
 						break;
 					case "Nigeria":
-						obj.Add("Nigeria", InLeN.InnerText);
+						obj.Add("Nigeria", childNode.InnerText);
 						break;
 					case "Portugal":
-						obj.Add("Portugal", InLeN.InnerText);
+						obj.Add("Portugal", childNode.InnerText);
 						break;
 					case "Russia":
-						obj.Add("Russia", InLeN.InnerText);
+						obj.Add("Russia", childNode.InnerText);
 						break;
 					case "South Africa":
-						obj.Add("South Africa", InLeN.InnerText);
+						obj.Add("South Africa", childNode.InnerText);
 						break;
 					case "South Korea":
-						obj.Add("South Korea", InLeN.InnerText);
+						obj.Add("South Korea", childNode.InnerText);
 						break;
 					case "Spain":
-						obj.Add("Spain", InLeN.InnerText);
+						obj.Add("Spain", childNode.InnerText);
 						break;
 					case "Sweden":
-						obj.Add("Sweden", InLeN.InnerText);
+						obj.Add("Sweden", childNode.InnerText);
 						break;
 					case "United States":
-						obj.Add("United States", InLeN.InnerText);
+						obj.Add("United States", childNode.InnerText);
 						break;
 					case "Uruguay":
-						obj.Add("Uruguay", InLeN.InnerText);
+						obj.Add("Uruguay", childNode.InnerText);
 						break;
 					case "Country Size":
-						obj.Add("Country Size", InLeN.InnerText);
+						obj.Add("Country Size", childNode.InnerText);
 						break;
 					case "Country X":
-						obj.Add("Country X", InLeN.InnerText);
+						obj.Add("Country X", childNode.InnerText);
 						break;
 					}
 				}
